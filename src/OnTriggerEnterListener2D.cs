@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Relays trigger entries and also passes this object, so one listener can tell several triggers
+/// apart.
+/// </summary>
+public class OnTriggerEnterListener2D : MonoBehaviour
+{
+    public IOnTriggerEnter2D listener;
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        IOnTriggerEnter2D onTriggerEnter2D = this.listener;
+        if (onTriggerEnter2D != null)
+        {
+            onTriggerEnter2D.MyOnTriggerEnter2D(other, base.gameObject);
+        }
+    }
+}
