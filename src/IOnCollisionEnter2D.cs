@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IOnCollisionEnter2D
+{
+    void OnCollisionEnter2D(Collision2D coll);
+}
