@@ -100,6 +100,10 @@ public class Settings : MonoBehaviour
             return;
         }
         this.inited = true;
+        this.buttonRestart.onClick.AddListener(new UnityAction(this.ConfirmRestart));
+        this.langChangeButton.onClick.AddListener(new UnityAction(this.OnLangChange));
+        this.btRate.onClick.AddListener(new UnityAction(this.RateGame));
+        this.InitLanguage();
     }
 
     private void RateGame()
