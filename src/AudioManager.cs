@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Volumes are read from PlayerPrefs at start, 1 where nothing is saved. Music plays through the
-/// AudioSource on the same object.
-/// </summary>
 public class AudioManager : MonoBehaviour
 {
     private const string MUSIC_KEY = "music_volume";

@@ -1,9 +1,6 @@
 using System.IO;
 using System.Text.Json;
 
-/// <summary>
-/// The game's saved data, kept as JSON in the working folder.
-/// </summary>
 public class GameData
 {
     private const string FILE = "gamedata.json";
@@ -20,7 +17,7 @@ public class GameData
     }
 
     /// <summary>
-    /// The flag is kept for the callers' form and changes nothing.
+    /// The flag changes nothing.
     /// </summary>
     public void Save(bool flag)
     {

@@ -1,5 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): tweens that move only when the host steps a frame with
-// DOTween.Step, by the frame's seconds times Time.timeScale unless they ignore the time scale.
+// Stand-in for DOTween (DG.Tweening): tweens advance when the host calls DOTween.Step(seconds).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -23,9 +22,6 @@ namespace DG.Tweening
             return this;
         }
 
-        /// <summary>
-        /// Ends the tween at once at its end value. Does nothing to a tween that has already ended.
-        /// </summary>
         public void Complete(bool withCallbacks)
         {
             if (!DOTween.tweens.Remove(this))
@@ -66,10 +62,9 @@ namespace DG.Tweening
             }
         }
 
-        public static int Kill(object target, bool complete)
+        public static void Kill(object target, bool complete)
         {
-            Tween[] killed = DOTween.tweens.FindAll(tween => tween.target == target).ToArray();
-            foreach (Tween tween in killed)
+            foreach (Tween tween in DOTween.tweens.FindAll(tween => tween.target == target))
             {
                 if (complete)
                 {
@@ -80,7 +75,6 @@ namespace DG.Tweening
                     DOTween.tweens.Remove(tween);
                 }
             }
-            return killed.Length;
         }
 
         internal static Tween Add(object target, float duration, bool ignoreTimeScale, Action<float> apply)
@@ -117,7 +111,7 @@ namespace DG.Tweening
             Vector3 start = target.position;
             return DOTween.Add(target, duration, false, delegate (float t)
             {
-                target.position = Vector3.Lerp(start, endValue, t);
+                target.position = new Vector3(start.x + (endValue.x - start.x) * t, start.y + (endValue.y - start.y) * t, start.z + (endValue.z - start.z) * t);
             });
         }
     }

@@ -28,9 +28,6 @@ namespace TigerForge
             EventManager.listeners[eventName] = current - action;
         }
 
-        /// <summary>
-        /// Calls the listeners of that name as they stand now. GetString then returns the text.
-        /// </summary>
         public static void EmitEvent(string eventName, string text = "")
         {
             EventManager.texts[eventName] = text;

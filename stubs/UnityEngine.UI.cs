@@ -16,9 +16,6 @@ namespace UnityEngine.UI
         public UnityEvent<float> onValueChanged = new UnityEvent<float>();
         private float current;
 
-        /// <summary>
-        /// Clamped to minValue..maxValue; onValueChanged fires only when the value really changes.
-        /// </summary>
         public float value
         {
             get { return this.current; }

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): only the members that the game's scripts, the example
-// and the tests call. The host (the example or a test) plays the engine: it sends the messages.
+// Stand-in for the Unity engine (UnityEngine). The host (the example or a test) sends the messages.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -48,9 +47,6 @@ namespace UnityEngine
             return this.components.OfType<T>().FirstOrDefault();
         }
 
-        /// <summary>
-        /// Looks at this object first, then at its children, depth first.
-        /// </summary>
         public T GetComponentInChildren<T>()
         {
             T component = this.GetComponent<T>();
@@ -66,10 +62,7 @@ namespace UnityEngine
             this.activeSelf = value;
         }
 
-        /// <summary>
-        /// Calls the method of that name on every script of this object, private ones too, as the
-        /// engine calls Awake, Start and the physics callbacks.
-        /// </summary>
+        // Calls the method of that name on every script of this object, private ones too.
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component component in this.components.ToArray())
@@ -118,13 +111,7 @@ namespace UnityEngine
     {
     }
 
-    public record struct Vector3(float x, float y, float z)
-    {
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-        {
-            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-        }
-    }
+    public record struct Vector3(float x, float y, float z);
 
     public static class Debug
     {
@@ -139,10 +126,6 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// Values live in memory; Save writes them to a file in the working folder, which the next
-    /// process reads back.
-    /// </summary>
     public static class PlayerPrefs
     {
         private const string FILE = "PlayerPrefs.txt";
@@ -191,9 +174,6 @@ namespace UnityEngine
 
     public static class Application
     {
-        /// <summary>
-        /// Stands in for the platform's browser: writes the URL it would open.
-        /// </summary>
         public static void OpenURL(string url)
         {
             Console.WriteLine("OpenURL " + url);
