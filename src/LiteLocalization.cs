@@ -41,6 +41,10 @@ public class LiteLocalization
             LiteLocalization.SetLang(LiteLocalization.Lang.EN);
             value = "en";
         }
+        else if (LiteLocalization.lang == LiteLocalization.Lang.TR)
+        {
+            value = "tr";
+        }
         else
         {
             LiteLocalization.SetLang(LiteLocalization.Lang.RU);
@@ -61,13 +65,13 @@ public class LiteLocalization
     /// </summary>
     public static void SetLang(string needLang)
     {
-        if (needLang.Equals("ru") || needLang.Equals(SystemLanguage.Russian) || needLang.Equals(SystemLanguage.Ukrainian) || needLang.Equals(SystemLanguage.Belarusian))
+        if (needLang.Equals("ru") || needLang.Equals(SystemLanguage.Russian.ToString()) || needLang.Equals(SystemLanguage.Ukrainian.ToString()) || needLang.Equals(SystemLanguage.Belarusian.ToString()))
         {
             Debug.Log("-->(SET RU)");
             LiteLocalization.SetLang(LiteLocalization.Lang.RU);
             return;
         }
-        if (needLang.Equals("tr") || needLang.Equals(SystemLanguage.Turkish))
+        if (needLang.Equals("tr") || needLang.Equals(SystemLanguage.Turkish.ToString()))
         {
             Debug.Log("-->(SET TR)");
             LiteLocalization.SetLang(LiteLocalization.Lang.TR);
