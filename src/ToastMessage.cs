@@ -34,7 +34,7 @@ public class ToastMessage : MonoBehaviour
         // Unsubscribing stops the event from calling back into a destroyed object.
         EventManager.StopListening(EventManager.SHOW_TOAST, new UnityAction(this.Show));
         base.gameObject.SetActive(false);
-        DOTween.Kill(base.gameObject, true);
+        DOTween.Kill(base.gameObject, false);
     }
 
     private void MoveOff()
@@ -63,7 +63,7 @@ public class ToastMessage : MonoBehaviour
             DOVirtual.DelayedCall(0.5f, delegate
             {
                 Show(message);
-            }, true);
+            }, true).SetTarget(base.gameObject);
             return;
         }
         // An empty message shows nothing.
@@ -72,10 +72,10 @@ public class ToastMessage : MonoBehaviour
             return;
         }
         this.toastText.text = message;
-        this.canvasGroup.DOFade(1f, 0.01f);
+        this.canvasGroup.DOFade(1f, 0.01f).SetTarget(base.gameObject);
         // Hide is chained to the end of the slide-in, so the 3 s hold starts only once the toast
         // is on screen.
-        this.transform.DOMove(this.positions[1].position, 0.5f, false).onComplete = new TweenCallback(this.Hide);
+        this.transform.DOMove(this.positions[1].position, 0.5f, false).SetTarget(base.gameObject).onComplete = new TweenCallback(this.Hide);
     }
 
     private void Hide()
@@ -85,7 +85,7 @@ public class ToastMessage : MonoBehaviour
             // Cleared before the fade so a Show that arrives during the fade is not deferred
             // again.
             this.hideTwin = null;
-            this.canvasGroup.DOFade(0f, 0.4f).OnComplete(new TweenCallback(this.MoveOff));
-        }, true);
+            this.canvasGroup.DOFade(0f, 0.4f).SetTarget(base.gameObject).OnComplete(new TweenCallback(this.MoveOff));
+        }, true).SetTarget(base.gameObject);
     }
 }

@@ -22,6 +22,12 @@ namespace DG.Tweening
             return this;
         }
 
+        public Tween SetTarget(object target)
+        {
+            this.target = target;
+            return this;
+        }
+
         public void Complete(bool withCallbacks)
         {
             if (!DOTween.tweens.Remove(this))
