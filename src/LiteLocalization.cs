@@ -21,11 +21,11 @@ public class LiteLocalization
             return;
         }
         LiteLocalization.inited = true;
-        string @string = PlayerPrefs.GetString("saved_lang", "");
-        Debug.Log("LiteLocalization. savedLang=" + @string);
-        if (@string.Length > 0)
+        string savedLang = PlayerPrefs.GetString(LiteLocalization.LANG_KEY, "");
+        Debug.Log("LiteLocalization. savedLang=" + savedLang);
+        if (savedLang.Length > 0)
         {
-            LiteLocalization.SetLang(@string);
+            LiteLocalization.SetLang(savedLang);
         }
     }
 
@@ -50,7 +50,7 @@ public class LiteLocalization
             LiteLocalization.SetLang(LiteLocalization.Lang.RU);
             value = "ru";
         }
-        PlayerPrefs.SetString("saved_lang", value);
+        PlayerPrefs.SetString(LiteLocalization.LANG_KEY, value);
         PlayerPrefs.Save();
     }
 
