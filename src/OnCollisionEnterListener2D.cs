@@ -10,10 +10,9 @@ public class OnCollisionEnterListener2D : MonoBehaviour
 
     private void OnCollisionEnter2D(Collision2D coll)
     {
-        IOnCollisionEnter2D onCollisionEnter2D = this.listener;
-        if (onCollisionEnter2D != null)
+        if (this.listener != null)
         {
-            onCollisionEnter2D.OnCollisionEnter2D(coll);
+            this.listener.OnCollisionEnter2D(coll);
         }
     }
 }

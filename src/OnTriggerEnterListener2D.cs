@@ -10,10 +10,9 @@ public class OnTriggerEnterListener2D : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        IOnTriggerEnter2D onTriggerEnter2D = this.listener;
-        if (onTriggerEnter2D != null)
+        if (this.listener != null)
         {
-            onTriggerEnter2D.MyOnTriggerEnter2D(other, base.gameObject);
+            this.listener.MyOnTriggerEnter2D(other, base.gameObject);
         }
     }
 }
