@@ -18,7 +18,7 @@ public class ToastMessage : MonoBehaviour
     private Transform[] positions;
     private TextMeshProUGUI toastText;
     private CanvasGroup canvasGroup;
-    private Tween hideTwin;
+    private Tween hideTween;
 
     private void Start()
     {
@@ -48,8 +48,7 @@ public class ToastMessage : MonoBehaviour
         {
             this.canvas.worldCamera = Camera.main;
         }
-        string @string = EventManager.GetString(EventManager.SHOW_TOAST);
-        this.Show(@string);
+        this.Show(EventManager.GetString(EventManager.SHOW_TOAST));
     }
 
     private void Show(string message)
@@ -57,9 +56,9 @@ public class ToastMessage : MonoBehaviour
         // A toast is still waiting to hide. Completing the wait starts its fade now, and the new
         // message retries after 0.5 s, once the 0.4 s fade is done. The true flag keeps these
         // delays running while Settings holds timeScale at 0.
-        if (this.hideTwin != null)
+        if (this.hideTween != null)
         {
-            this.hideTwin.Complete(true);
+            this.hideTween.Complete(true);
             DOVirtual.DelayedCall(0.5f, delegate
             {
                 Show(message);
@@ -80,11 +79,11 @@ public class ToastMessage : MonoBehaviour
 
     private void Hide()
     {
-        this.hideTwin = DOVirtual.DelayedCall(3f, delegate
+        this.hideTween = DOVirtual.DelayedCall(3f, delegate
         {
             // Cleared before the fade so a Show that arrives during the fade is not deferred
             // again.
-            this.hideTwin = null;
+            this.hideTween = null;
             this.canvasGroup.DOFade(0f, 0.4f).SetTarget(base.gameObject).OnComplete(new TweenCallback(this.MoveOff));
         }, true).SetTarget(base.gameObject);
     }
