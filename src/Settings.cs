@@ -76,7 +76,7 @@ public class Settings : MonoBehaviour
     /// </summary>
     private void InitLanguage()
     {
-        Image component = this.langChangeButton.GetComponent<Image>();
+        Image image = this.langChangeButton.GetComponent<Image>();
         if (LiteLocalization.GetLang().Equals(LiteLocalization.Lang.RU))
         {
             this.langIndex = 0;
@@ -85,7 +85,7 @@ public class Settings : MonoBehaviour
         {
             this.langIndex = 1;
         }
-        component.sprite = this.langs[this.langIndex];
+        image.sprite = this.langs[this.langIndex];
     }
 
     private void Start()
@@ -123,13 +123,13 @@ public class Settings : MonoBehaviour
     private void OnLangChange()
     {
         LiteLocalization.GetLang();
-        Image component = this.langChangeButton.GetComponent<Image>();
+        Image image = this.langChangeButton.GetComponent<Image>();
         this.langIndex++;
         if (this.langIndex >= this.langs.Length)
         {
             this.langIndex = 0;
         }
-        component.sprite = this.langs[this.langIndex];
+        image.sprite = this.langs[this.langIndex];
         if (this.langIndex == 1)
         {
             LiteLocalization.SetLang(LiteLocalization.Lang.EN);
