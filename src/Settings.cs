@@ -122,7 +122,6 @@ public class Settings : MonoBehaviour
     /// </summary>
     private void OnLangChange()
     {
-        LiteLocalization.GetLang();
         Image image = this.langChangeButton.GetComponent<Image>();
         this.langIndex++;
         if (this.langIndex >= this.langs.Length)
