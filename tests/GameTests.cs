@@ -9,7 +9,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
     public static string Output(Action action)
     {
@@ -40,9 +40,9 @@ public class JobTests
     public void StartRestoresTheSavedLanguage()
     {
         LiteLocalization.SetLang(LiteLocalization.Lang.RU);
-        JobTests.NewProcess("");
+        GameTests.NewProcess("");
         Assert.Equal(LiteLocalization.Lang.RU, LiteLocalization.GetLang());
-        JobTests.NewProcess("en");
+        GameTests.NewProcess("en");
         Assert.Equal(LiteLocalization.Lang.EN, LiteLocalization.GetLang());
     }
 
@@ -77,7 +77,7 @@ public class JobTests
     [Fact]
     public void SettingsPausesAndSavesMovedVolumesOnClose()
     {
-        Settings settings = JobTests.ShowSettings(1f);
+        Settings settings = GameTests.ShowSettings(1f);
         GameObject blockUI = Scene.Get<GameObject>(settings, "blockUI");
         Assert.True(Time.timeScale == 0f && blockUI.activeSelf);
         Slider sliderMusic = Scene.Get<Slider>(settings, "sliderMusic");
@@ -93,14 +93,14 @@ public class JobTests
     [Fact]
     public void SettingsSavesNothingWhenNoSliderMoved()
     {
-        Scene.Click(JobTests.ShowSettings(0.9f), "buttonClose");
+        Scene.Click(GameTests.ShowSettings(0.9f), "buttonClose");
         Assert.NotEqual(0.9f, Scene.GameManager().audioManager.musicVolume);
     }
 
     [Fact]
     public void SlidersSetTheVolumes()
     {
-        Settings settings = JobTests.ShowSettings(1f);
+        Settings settings = GameTests.ShowSettings(1f);
         Scene.Get<Slider>(settings, "sliderMusic").value = 0.4f;
         Scene.Get<Slider>(settings, "sliderSound").value = 0.6f;
         settings.Hide();
@@ -114,7 +114,7 @@ public class JobTests
     public void LanguageButtonSwitchesSavesAndTellsTheUI()
     {
         LiteLocalization.SetLang(LiteLocalization.Lang.RU);
-        Settings settings = JobTests.ShowSettings(1f);
+        Settings settings = GameTests.ShowSettings(1f);
         Image flag = Scene.Get<Button>(settings, "langChangeButton").GetComponent<Image>();
         Sprite[] langs = Scene.Get<Sprite[]>(settings, "langs");
         Assert.Same(langs[0], flag.sprite);
@@ -131,15 +131,15 @@ public class JobTests
     [Fact]
     public void RateButtonOpensTheStorePage()
     {
-        Settings settings = JobTests.ShowSettings(1f);
-        Assert.Contains("OpenURL https://play.google.com/", JobTests.Output(delegate { Scene.Click(settings, "btRate"); }));
+        Settings settings = GameTests.ShowSettings(1f);
+        Assert.Contains("OpenURL https://play.google.com/", GameTests.Output(delegate { Scene.Click(settings, "btRate"); }));
         settings.Hide();
     }
 
     [Fact]
     public void RestartButtonHidesThePanel()
     {
-        Settings settings = JobTests.ShowSettings(1f);
+        Settings settings = GameTests.ShowSettings(1f);
         Scene.Click(settings, "buttonRestart");
         Assert.True(Time.timeScale == 1f && !settings.gameObject.activeSelf);
     }
@@ -189,7 +189,7 @@ public class JobTests
         OnCollisionEnterListener2D relay = new GameObject("Wall").AddComponent<OnCollisionEnterListener2D>();
         relay.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D());
         relay.listener = new Listener();
-        Assert.Contains("Collision", JobTests.Output(delegate { relay.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D()); }));
+        Assert.Contains("Collision", GameTests.Output(delegate { relay.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D()); }));
     }
 
     [Fact]
@@ -198,6 +198,6 @@ public class JobTests
         OnTriggerEnterListener2D relay = new GameObject("Zone").AddComponent<OnTriggerEnterListener2D>();
         relay.listener = new Listener();
         Collider2D player = new GameObject("Player").AddComponent<Collider2D>();
-        Assert.Contains("Player entered the trigger Zone", JobTests.Output(delegate { relay.gameObject.SendMessage("OnTriggerEnter2D", player); }));
+        Assert.Contains("Player entered the trigger Zone", GameTests.Output(delegate { relay.gameObject.SendMessage("OnTriggerEnter2D", player); }));
     }
 }

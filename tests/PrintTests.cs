@@ -7,7 +7,7 @@ public class PrintTests
     [Fact]
     public void LogPrintsTheMessageAndTheStackFrames()
     {
-        string output = JobTests.Output(delegate
+        string output = GameTests.Output(delegate
         {
             Print.Log("message", true);
             Print.LogFormat("{0} + {1}", 1, 2);
