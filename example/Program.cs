@@ -1,4 +1,4 @@
-// The start: plays the engine's part for the game's scripts and prints what they do.
+// Plays the engine's part for the game's scripts and prints what they do.
 using System;
 using TigerForge;
 using TMPro;
